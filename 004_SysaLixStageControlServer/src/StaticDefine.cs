@@ -1,0 +1,84 @@
+namespace SysaLix.StageControlServer
+{
+    internal class StaticDefine
+    {
+        /// <summary>
+        /// Saved login text, kept in Login.bin in the program's startup folder. Read and write
+        /// failures are shown in a message box and never thrown to the caller.
+        /// </summary>
+        public static string Login
+        {
+            get { 
+
+                string dllAssemblyPath = System.Windows.Forms.Application.StartupPath + @"\Login.bin";
+                // A missing file means nothing is saved yet, so the getter returns an empty string
+                // rather than an error.
+                if (System.IO.File.Exists(dllAssemblyPath) == false)
+                {
+                    return "";
+                }
+                try
+                {
+                    string json = "";
+                    using (System.IO.StreamReader sr = new System.IO.StreamReader(dllAssemblyPath, System.Text.Encoding.GetEncoding("utf-8")))
+                    {
+                        string line = "";
+                        // Rejoining lines with CRLF turns every line break into CRLF and drops any
+                        // trailing newline. For example, "a\nb\n" comes back as "a\r\nb".
+                        while ((line = sr.ReadLine()) != null)
+                        {
+                            if (json.Length > 0) 
+                                json += "\r\n";
+                            json += line;
+                        }
+                    }
+
+                    System.Text.Encoding utf8, gb2312;
+                    utf8 = System.Text.Encoding.GetEncoding("utf-8");
+                    gb2312 = System.Text.Encoding.GetEncoding("gb2312");
+                    byte[] unicodeBytes = utf8.GetBytes(json);
+                    // Passing the text through gb2312 turns any character gb2312 cannot hold into
+                    // a fallback character, so only text gb2312 covers comes back unchanged.
+                    unicodeBytes = System.Text.Encoding.Convert(utf8, gb2312, unicodeBytes);
+                    json = gb2312.GetString(unicodeBytes);
+
+                    return json;
+                }
+                catch (System.Exception exc)
+                {
+                    System.Windows.Forms.MessageBox.Show(exc.Message);
+                    return "";
+                }
+            }
+            set {
+                string dllAssemblyPath = System.Windows.Forms.Application.StartupPath + @"\Login.bin";
+                try
+                {
+                    string json = value;
+
+                    System.Text.Encoding utf8, gb2312;
+                    gb2312 = System.Text.Encoding.GetEncoding("gb2312");
+                    utf8 = System.Text.Encoding.GetEncoding("utf-8");
+
+                    // Convert the string into a byte[].
+                    byte[] unicodeBytes = gb2312.GetBytes(json);
+
+                    // Perform the conversion from one encoding to the other.
+                    unicodeBytes = System.Text.Encoding.Convert(gb2312, utf8, unicodeBytes);
+
+                    // Convert the new byte[] into a string.
+                    json = utf8.GetString(unicodeBytes);
+                    // Passing false for append replaces the whole file on each set.
+                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(dllAssemblyPath, false, System.Text.Encoding.GetEncoding("utf-8")))
+                    {
+                        sw.Write(json);
+                    }
+                }
+                catch (System.Exception exc)
+                {
+                    System.Windows.Forms.MessageBox.Show(exc.Message);
+                }
+            }
+        }
+    }    
+}
