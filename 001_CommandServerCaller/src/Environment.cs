@@ -342,9 +342,6 @@ namespace CommandServerCaller
 
         private HandleResult OnClose(IntPtr connId, SocketOperation enOperation, int errorCode)
         {
-            // Only the Close operation removes a client. Entries left by other operations stay
-            // until OnShutdown clears both maps.
-            if (enOperation == SocketOperation.Close)
             {
                 lock (m_pcLockerForClients)
                 {
