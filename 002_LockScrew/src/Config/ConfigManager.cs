@@ -37,6 +37,12 @@ namespace LockScrew.Config
         [DisplayName("自动连接控制卡")]
         public bool AutoZmotion { get; set; } = true;
 
+        /// <summary>
+        /// 压力传感器串口
+        /// </summary>
+        [DisplayName("压力串口")]
+        public string ModbusPort { get; set; } = "COM1";
+
 
 
     }
