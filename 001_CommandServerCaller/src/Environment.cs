@@ -342,14 +342,12 @@ namespace CommandServerCaller
 
         private HandleResult OnClose(IntPtr connId, SocketOperation enOperation, int errorCode)
         {
+            lock (m_pcLockerForClients)
             {
-                lock (m_pcLockerForClients)
+                if (m_mapClients.ContainsKey(connId))
                 {
-                    if (m_mapClients.ContainsKey(connId))
-                    {
-                        m_mapClients.Remove(connId);
-                        m_mapSendLockerForClients.Remove(connId);
-                    }
+                    m_mapClients.Remove(connId);
+                    m_mapSendLockerForClients.Remove(connId);
                 }
             }
 

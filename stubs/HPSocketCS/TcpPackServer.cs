@@ -120,11 +120,7 @@ namespace HPSocketCS
                 }
                 IntPtr connId = new IntPtr(Interlocked.Increment(ref lastConnId));
                 clients[connId] = socket;
-                if (OnAccept?.Invoke(connId, socket.Handle) == HandleResult.Error)
-                {
-                    Disconnect(connId, SocketOperation.Accept, 0);
-                    continue;
-                }
+                OnAccept?.Invoke(connId, socket.Handle);
                 new Thread(() => ReceiveLoop(connId, socket)) { IsBackground = true }.Start();
             }
         }
