@@ -42,14 +42,11 @@ namespace LockScrew.App
                 port.DiscardInBuffer();
                 port.Write(request, 0, request.Length);
                 byte[] head = Read(3);
-                if (head[0] != slave || (head[1] & 0x7F) != 0x04) throw new IOException("从站或功能码不符");
-                // 异常响应：从站、0x84、异常码、CRC
-                byte[] reply = new byte[head[1] == 0x84 ? 5 : 5 + head[2]];
+                if (head[0] != slave || head[1] != 0x04) throw new IOException("从站或功能码不符");
+                byte[] reply = new byte[5 + head[2]];
                 head.CopyTo(reply, 0);
                 Read(reply.Length - 3).CopyTo(reply, 3);
                 if (Crc16(reply, reply.Length - 2) != (reply[reply.Length - 2] | reply[reply.Length - 1] << 8)) throw new IOException("CRC 校验错误");
-                if (head[1] == 0x84) throw new IOException($"从站异常响应：{head[2]}");
-                if (head[2] < 4) throw new IOException("数据长度不足");
                 return reply[3] << 24 | reply[4] << 16 | reply[5] << 8 | reply[6];
             }
         }
