@@ -23,10 +23,10 @@ namespace Tests
         private const string Local = "{ \"AutoServer\": false, \"AutoZmotion\": true, \"ZmotionIp\": \"127.0.0.1\", \"ModbusPort\": \"none\" }";
         private static readonly string Root = Path.GetFullPath(Application.StartupPath + "/../../../");
 
-        private static void Run(string strSetting, Action<MainForm> test)
+        private static void Run(string strSetting, Action<MainForm> test, string strVars = null)
         {
             File.WriteAllText(PathManager.ConfigPath, strSetting);
-            System.Environment.SetEnvironmentVariable("ZMOTION_VARS", Root + "stubs/zmcaux/Stages.vars");
+            System.Environment.SetEnvironmentVariable("ZMOTION_VARS", strVars ?? Root + "stubs/zmcaux/Stages.vars");
             MainForm form = new MainForm();
             form.Show();
             Application.DoEvents();
@@ -95,6 +95,17 @@ namespace Tests
                 Assert.Equal(new[] { "上料平台", "锁付平台" }, GlobalManager.Stages.Select(stage => stage.Name));
                 Assert.Equal(2, Find<DataGridView>(host, "dgStages").Rows.Count);
             }
+
+            // A stage whose name cannot be read keeps its row, so row 1 is still stage 1.
+            string strVars = Path.GetTempFileName();
+            File.WriteAllLines(strVars, File.ReadAllLines(Root + "stubs/zmcaux/Stages.vars").Where(line => !line.StartsWith("StageName(0)")));
+            Run(Local, form =>
+            {
+                Click(form, "btnRefresh");
+                Assert.True(Logged(form, "获取平台：0  失败"));
+                Select(form, 1);
+                Assert.Equal("10", Find<Control>(form, "lbX").Text);
+            }, strVars);
         }
 
         [Fact]
@@ -162,7 +173,7 @@ namespace Tests
                 Assert.Equal(20, Var("PartsPos_X_Array(2)"), 3);
                 Assert.Equal(10, Var("PartsPos_Y_Array(5)"), 3);
                 Assert.Equal(20, Var("PartsPos_X_Array(5)"), 3);
-                Var("PartsNum");
+                Assert.Equal(6, Var("PartsNum"));
 
                 Find<ComboBox>(form, "cbType").SelectedIndex = 0;
                 Assert.Equal(1, Find<NumericUpDown>(form, "numRow").Value);

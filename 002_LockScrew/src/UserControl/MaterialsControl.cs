@@ -54,7 +54,7 @@ namespace LockScrew.UserControl {
 
             if (cbSave.Checked)
             {
-                ZMotionManager.Instance.SetParam($"PartsNum", Convert.ToSingle(index + 1));
+                ZMotionManager.Instance.SetParam($"PartsNum", Convert.ToSingle(index));
             }
 
             PushMessage(JsonConvert.SerializeObject(listResult.Items));

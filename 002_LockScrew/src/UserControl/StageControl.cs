@@ -123,7 +123,7 @@ namespace LockScrew.UserControl
                 if (ZMotionManager.Instance.GetStageNumber(ref stageNumber))
                 {
                     // The list is cleared before reading. A stage whose name or axis count cannot
-                    // be read is left out, so later stages move up to lower row indices.
+                    // be read keeps its row, so row i stays stage i on the controller.
                     GlobalManager.Stages.Clear();
                     // stageNumber is a float, so the int counter is compared as a float. For
                     // example, 3.0 gives stages 0, 1 and 2.
@@ -143,6 +143,7 @@ namespace LockScrew.UserControl
                         }
                         else
                         {
+                            GlobalManager.Stages.Add(new StageObject() { Name = stageName, AxisNum = (int)stageAxisNumber });
                             PushMessage($"获取平台：{i}  失败");
                         }
                     }
@@ -281,7 +282,7 @@ namespace LockScrew.UserControl
                 ZMotionManager.Instance.GetStageAxis(indexSelect, AxisEnum.Z, ref posZ);
                 lbZ.Text = posZ.ToString();
             }
-            if (GlobalManager.Stages[indexSelect].AxisNum >= 1)
+            if (GlobalManager.Stages[indexSelect].AxisNum >= 4)
             {
                 float posR = 0;
                 ZMotionManager.Instance.GetStageAxis(indexSelect, AxisEnum.U, ref posR);
