@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -44,7 +45,7 @@ namespace CommandServerCaller
         /// <param name="strMsg"></param>
         public delegate void OnError(String strMsg);
 
-        static Dictionary<String, Environment> s_mapIns = new Dictionary<String, Environment>();     //环境实例(key 为 ip+port 组合成的值)
+        static ConcurrentDictionary<String, Environment> s_mapIns = new ConcurrentDictionary<String, Environment>();     //环境实例(key 为 ip:port 组合成的值)
         static Object s_pcLocker = new Object();                                                    //锁
 
         private OnError m_fnOnErrorMsg = null;                                                      //异常消息回调函数  
@@ -107,7 +108,7 @@ namespace CommandServerCaller
         /// <returns>命令环境</returns>
         public static Environment getInstance(String strListenIP, UInt16 nPort)
         {
-            String key = strListenIP + nPort.ToString();
+            String key = strListenIP + ":" + nPort.ToString();
 
             if (!s_mapIns.ContainsKey(key))
             {
@@ -117,7 +118,7 @@ namespace CommandServerCaller
                     // the first check still add only one instance for the key.
                     if (!s_mapIns.ContainsKey(key))
                     {
-                        s_mapIns.Add(key, new Environment(strListenIP, nPort));
+                        s_mapIns.TryAdd(key, new Environment(strListenIP, nPort));
                     }
                 }
             }
