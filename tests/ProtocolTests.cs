@@ -69,6 +69,10 @@ namespace Tests
                 Assert.Equal("3:5:50", Pack.Receive(client));
                 Pack.Send(client, "2:MoveTo:1000:y=1");
                 Assert.Equal("2:MoveTo:false:busy", Pack.Receive(client));
+                Pack.Send(client, "8:Move:1000:x=1;y=a");
+                Assert.StartsWith("ERR:", Pack.Receive(client));
+                Pack.Send(client, "3:GetIO:a");
+                Assert.StartsWith("ERR:", Pack.Receive(client));
                 Pack.Send(client, "2:Jump:1000");
                 Assert.Equal("ERR:", Pack.Receive(client));
                 Assert.Equal(new[] { "127.0.0.1" }, env.Clients);

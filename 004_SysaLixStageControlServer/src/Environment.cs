@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CommandServerCaller;
@@ -9,7 +10,7 @@ namespace SysaLix.StageControlServer
     {
         public delegate void OnError(string strMsg);
 
-        private static Dictionary<CommandProcessor, Environment> s_mapIns = new Dictionary<CommandProcessor, Environment>();
+        private static ConcurrentDictionary<CommandProcessor, Environment> s_mapIns = new ConcurrentDictionary<CommandProcessor, Environment>();
         private static Object s_pcLocker = new object();
 
         private CommandProcessor m_pcProcessor = null;
@@ -31,7 +32,7 @@ namespace SysaLix.StageControlServer
                 {
                     if (!s_mapIns.ContainsKey(pcProcessor))
                     {
-                        s_mapIns.Add(pcProcessor, new Environment(pcProcessor));
+                        s_mapIns.TryAdd(pcProcessor, new Environment(pcProcessor));
                     }
                 }
             }
@@ -142,7 +143,11 @@ namespace SysaLix.StageControlServer
                 string[] strCommandSets = strCmd.Split(':');
 
                 msgProcess msg = new msgProcess(ref strCommandSets);
-                if (strCommandSets.Length >= 2)
+                if (msg.m_strError.Length > 0)
+                {
+                    strRt = "ERR:" + msg.m_strError;
+                }
+                else if (strCommandSets.Length >= 2)
                 {
                     string strCommand = strCommandSets[1];
                     switch (strCommand)
@@ -174,7 +179,7 @@ namespace SysaLix.StageControlServer
                         case "CurPos":
                             {
                                 strRt = string.Format("{0}:CurPos:", msg.m_nID);
-                                CommandProcessor.Val[] arrVals = new CommandProcessor.Val[4];
+                                CommandProcessor.Val[] arrVals = { msg.x, msg.y, msg.z, msg.Angle };
                                 string[] arrName = { "X=", "Y=", "Z=", "A=" };
                                 if (m_pcProcessor.CurPos(msg.m_nID, ref arrVals[0], ref arrVals[1], ref arrVals[2], ref arrVals[3]))
                                 {
@@ -279,7 +284,7 @@ namespace SysaLix.StageControlServer
                         case "GetSpeed":
                             {
                                 strRt = string.Format("{0}:GetSpeed:", msg.m_nID);
-                                CommandProcessor.Val[] arrVals = new CommandProcessor.Val[4];
+                                CommandProcessor.Val[] arrVals = { msg.x, msg.y, msg.z, msg.Angle };
                                 string[] arrName = { "X=", "Y=", "Z=", "A=" };
                                 if (m_pcProcessor.GetSpeed(msg.m_nID, ref arrVals[0], ref arrVals[1], ref arrVals[2], ref arrVals[3]))
                                 {
@@ -354,6 +359,7 @@ namespace SysaLix.StageControlServer
         public int m_nIoVal = 0;
         public int m_nTriggerTimes = 0;
         public string m_strMsg = "";
+        public string m_strError = "";
 
         public msgProcess(ref string[] astrCmdSeg)
         {
@@ -554,9 +560,9 @@ namespace SysaLix.StageControlServer
                                             m_nAxisPos = int.Parse(astrCmdSeg[3]);
                                         }
                                     }
-                                    catch (Exception)
+                                    catch (Exception e)
                                     {
-
+                                        m_strError = e.Message;
                                     }
                                 }
                                 break;
@@ -596,8 +602,8 @@ namespace SysaLix.StageControlServer
                                             m_nIoVal = int.Parse(astrCmdSeg[3]);
                                         }
                                     }
-                                    catch (Exception)
-                                    { }
+                                    catch (Exception e)
+                                    { m_strError = e.Message; }
                                 }
                                 break;
                             case "SendMessage":
@@ -613,9 +619,9 @@ namespace SysaLix.StageControlServer
 
                 #endregion
             }
-            catch (Exception)
+            catch (Exception e)
             {
-            	
+                m_strError = e.Message;
             }
         }
     }
