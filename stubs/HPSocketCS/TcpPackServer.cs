@@ -10,9 +10,9 @@ using System.Threading;
 
 namespace HPSocketCS
 {
-    public enum HandleResult { Ok, Ignore, Error }
+    public enum HandleResult { Ok, Error }
 
-    public enum SocketOperation { Unknown, Accept, Connect, Send, Receive, Close }
+    public enum SocketOperation { Receive, Close }
 
     public class TcpServerEvent
     {
