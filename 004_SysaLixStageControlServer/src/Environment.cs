@@ -217,7 +217,6 @@ namespace SysaLix.StageControlServer
                             break;
                         case "WriteIO":
                             {
-                                int nRt = 0;
                                 strRt = string.Format("{0}:{1}:", msg.m_nID, msg.m_nIoPort);
                                 if (m_pcProcessor.WriteIO(msg.m_nID, msg.m_nIoPort, msg.m_nIoVal))
                                 {
@@ -409,10 +408,10 @@ namespace SysaLix.StageControlServer
                                 {
                                     if (astrCmdSeg.Length >= 4)
                                     {
-                                        string[] strArceseg = astrCmdSeg[3].Split(';');
-                                        for (int nArceAll = 0; nArceAll < strArceseg.Length; nArceAll++)
+                                        string[] strArgSegs = astrCmdSeg[3].Split(';');
+                                        for (int nArg = 0; nArg < strArgSegs.Length; nArg++)
                                         {
-                                            string[] strParSeg = strArceseg[nArceAll].Split('=');
+                                            string[] strParSeg = strArgSegs[nArg].Split('=');
                                             if (strParSeg.Length == 2)
                                             {
                                                 if (0 == string.Compare(strParSeg[0].Trim(), "X", true))
@@ -444,10 +443,10 @@ namespace SysaLix.StageControlServer
                                 {
                                     if (astrCmdSeg.Length >= 4)
                                     {
-                                        string[] strArceseg = astrCmdSeg[3].Split(';');
-                                        for (int nArceAll = 0; nArceAll < strArceseg.Length; nArceAll++)
+                                        string[] strArgSegs = astrCmdSeg[3].Split(';');
+                                        for (int nArg = 0; nArg < strArgSegs.Length; nArg++)
                                         {
-                                            string[] strParSeg = strArceseg[nArceAll].Split('=');
+                                            string[] strParSeg = strArgSegs[nArg].Split('=');
                                             if (strParSeg.Length == 2)
                                             {
                                                 if (0 == string.Compare(strParSeg[0].Trim(), "X", true))
@@ -475,10 +474,10 @@ namespace SysaLix.StageControlServer
                                     }
                                     if (astrCmdSeg.Length >= 5)
                                     {
-                                        string[] strArceseg = astrCmdSeg[4].Split(';');
-                                        for (int nArceAll = 0; nArceAll < strArceseg.Length; nArceAll++)
+                                        string[] strArgSegs = astrCmdSeg[4].Split(';');
+                                        for (int nArg = 0; nArg < strArgSegs.Length; nArg++)
                                         {
-                                            string[] strParSeg = strArceseg[nArceAll].Split('=');
+                                            string[] strParSeg = strArgSegs[nArg].Split('=');
                                             if (strParSeg.Length == 2)
                                             {
                                                 if (0 == string.Compare(strParSeg[0].Trim(), "X", true))
@@ -519,10 +518,10 @@ namespace SysaLix.StageControlServer
                                     us = new CommandProcessor.Val[nTriggerTimes];
                                     for (int n = 3; n < astrCmdSeg.Length; n++)
                                     {
-                                        string[] strArceseg = astrCmdSeg[n].Split(';');
-                                        for (int nArceAll = 0; nArceAll < strArceseg.Length; nArceAll++)
+                                        string[] strArgSegs = astrCmdSeg[n].Split(';');
+                                        for (int nArg = 0; nArg < strArgSegs.Length; nArg++)
                                         {
-                                            string[] strParSeg = strArceseg[nArceAll].Split('=');
+                                            string[] strParSeg = strArgSegs[nArg].Split('=');
                                             if (strParSeg.Length == 2)
                                             {
                                                 if (0 == string.Compare(strParSeg[0].Trim(), "X", true))
@@ -569,22 +568,22 @@ namespace SysaLix.StageControlServer
                             case "CurPos":
                             case "GetSpeed":
                                 {
-                                    string[] strArceseg = astrCmdSeg[2].Split(';');
-                                    for (int nArceAll = 0; nArceAll < strArceseg.Length; ++nArceAll)
+                                    string[] strArgSegs = astrCmdSeg[2].Split(';');
+                                    for (int nArg = 0; nArg < strArgSegs.Length; ++nArg)
                                     {
-                                        if (0 == string.Compare(strArceseg[nArceAll].Trim(), "X", true))
+                                        if (0 == string.Compare(strArgSegs[nArg].Trim(), "X", true))
                                         {
                                             x.valid = true;
                                         }
-                                        else if (0 == string.Compare(strArceseg[nArceAll].Trim(), "Y", true))
+                                        else if (0 == string.Compare(strArgSegs[nArg].Trim(), "Y", true))
                                         {
                                             y.valid = true;
                                         }
-                                        else if (0 == string.Compare(strArceseg[nArceAll].Trim(), "Z", true))
+                                        else if (0 == string.Compare(strArgSegs[nArg].Trim(), "Z", true))
                                         {
                                             z.valid = true;
                                         }
-                                        else if (0 == string.Compare(strArceseg[nArceAll].Trim(), "A", true))
+                                        else if (0 == string.Compare(strArgSegs[nArg].Trim(), "A", true))
                                         {
                                             Angle.valid = true;
                                         }
