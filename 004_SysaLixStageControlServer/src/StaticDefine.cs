@@ -10,17 +10,17 @@ namespace SysaLix.StageControlServer
         {
             get { 
 
-                string dllAssemblyPath = System.Windows.Forms.Application.StartupPath + @"\Login.bin";
+                string loginPath = System.Windows.Forms.Application.StartupPath + @"\Login.bin";
                 // A missing file means nothing is saved yet, so the getter returns an empty string
                 // rather than an error.
-                if (System.IO.File.Exists(dllAssemblyPath) == false)
+                if (System.IO.File.Exists(loginPath) == false)
                 {
                     return "";
                 }
                 try
                 {
                     string json = "";
-                    using (System.IO.StreamReader sr = new System.IO.StreamReader(dllAssemblyPath, System.Text.Encoding.GetEncoding("utf-8")))
+                    using (System.IO.StreamReader sr = new System.IO.StreamReader(loginPath, System.Text.Encoding.GetEncoding("utf-8")))
                     {
                         string line = "";
                         // Rejoining lines with CRLF turns every line break into CRLF and drops any
@@ -51,7 +51,7 @@ namespace SysaLix.StageControlServer
                 }
             }
             set {
-                string dllAssemblyPath = System.Windows.Forms.Application.StartupPath + @"\Login.bin";
+                string loginPath = System.Windows.Forms.Application.StartupPath + @"\Login.bin";
                 try
                 {
                     string json = value;
@@ -69,7 +69,7 @@ namespace SysaLix.StageControlServer
                     // Convert the new byte[] into a string.
                     json = utf8.GetString(unicodeBytes);
                     // Passing false for append replaces the whole file on each set.
-                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(dllAssemblyPath, false, System.Text.Encoding.GetEncoding("utf-8")))
+                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(loginPath, false, System.Text.Encoding.GetEncoding("utf-8")))
                     {
                         sw.Write(json);
                     }
