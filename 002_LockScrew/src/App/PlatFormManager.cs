@@ -25,7 +25,7 @@ namespace LockScrew.App
         public class GridStations
         {
             protected Point4F m_Base = new Point4F();
-            protected Point4F m_EndPointHer = new Point4F();
+            protected Point4F m_EndPointHor = new Point4F();
             private Point4F m_EndPointVer = new Point4F();
             private int m_Row = 1;
             private int m_Col = 1;
@@ -38,9 +38,9 @@ namespace LockScrew.App
             {
                 m_Base = p;
             }
-            public void setEndPointHer(Point4F p)
+            public void setEndPointHor(Point4F p)
             {
-                m_EndPointHer = p;
+                m_EndPointHor = p;
             }
             public void setEndPointVer(Point4F p)
             {
@@ -50,7 +50,7 @@ namespace LockScrew.App
             {
                 Point4F retp = new Point4F();
 
-                var dp = new double[4] { m_EndPointHer.X - m_Base.X, m_EndPointHer.Y - m_Base.Y, m_EndPointHer.Z - m_Base.Z, m_EndPointHer.U - m_Base.U };
+                var dp = new double[4] { m_EndPointHor.X - m_Base.X, m_EndPointHor.Y - m_Base.Y, m_EndPointHor.Z - m_Base.Z, m_EndPointHor.U - m_Base.U };
 
                 // Dividing by Col - 0.999999 instead of Col - 1 keeps a single column from
                 // dividing by zero; with Col 5 and a span of 40 the step is about 10.0000025.
@@ -83,9 +83,9 @@ namespace LockScrew.App
             {
                 m_Base = p;
             }
-            public void setEndPointHer(Point4F p)
+            public void setEndPointHor(Point4F p)
             {
-                m_EndPointHer = p;
+                m_EndPointHor = p;
             }
             public Point4F getStation(int nColPos)
             {

@@ -19,14 +19,14 @@ namespace LockScrew.UserControl {
             GridStations grid = new GridStations(row, col);
             Point4F stationStart = new Point4F((double)numXStart.Value, (double)numYStart.Value, (double)numZStart.Value, (double)numRStart.Value);
             Point4F stationEnd = new Point4F((double)numXEnd.Value, (double)numYEnd.Value, (double)numZEnd.Value, (double)numREnd.Value);
-            Point4F stationEndVe = new Point4F((double)numXEndVer.Value, (double)numYEndVer.Value, (double)numZEndVer.Value, (double)numREndVer.Value);
+            Point4F stationEndVer = new Point4F((double)numXEndVer.Value, (double)numYEndVer.Value, (double)numZEndVer.Value, (double)numREndVer.Value);
 
             grid.setBase(stationStart);
-            grid.setEndPointHer(stationEnd);
+            grid.setEndPointHor(stationEnd);
             // With a single row only the start point and row end point are used.
             if (row > 1)
             {
-                grid.setEndPointVer(stationEndVe);
+                grid.setEndPointVer(stationEndVer);
             }
             listResult.Items.Clear();
             // index runs row by row, so point i-j is stored at i*col + j; with 5 columns, point
@@ -54,7 +54,7 @@ namespace LockScrew.UserControl {
 
             if (cbSave.Checked)
             {
-                ZMotionManager.Instance.SetParam($"PartsNum", Convert.ToSingle(index));
+                ZMotionManager.Instance.SetParam("PartsNum", Convert.ToSingle(index));
             }
 
             PushMessage(JsonConvert.SerializeObject(listResult.Items));
