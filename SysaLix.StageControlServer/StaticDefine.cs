@@ -19,7 +19,7 @@ namespace SysaLix.StageControlServer
                 }
                 try
                 {
-                    string json = "";
+                    string text = "";
                     using (System.IO.StreamReader sr = new System.IO.StreamReader(loginPath, System.Text.Encoding.GetEncoding("utf-8")))
                     {
                         string line = "";
@@ -27,22 +27,22 @@ namespace SysaLix.StageControlServer
                         // trailing newline. For example, "a\nb\n" comes back as "a\r\nb".
                         while ((line = sr.ReadLine()) != null)
                         {
-                            if (json.Length > 0) 
-                                json += "\r\n";
-                            json += line;
+                            if (text.Length > 0) 
+                                text += "\r\n";
+                            text += line;
                         }
                     }
 
                     System.Text.Encoding utf8, gb2312;
                     utf8 = System.Text.Encoding.GetEncoding("utf-8");
                     gb2312 = System.Text.Encoding.GetEncoding("gb2312");
-                    byte[] unicodeBytes = utf8.GetBytes(json);
+                    byte[] bytes = utf8.GetBytes(text);
                     // Passing the text through gb2312 turns any character gb2312 cannot hold into
                     // a fallback character, so only text gb2312 covers comes back unchanged.
-                    unicodeBytes = System.Text.Encoding.Convert(utf8, gb2312, unicodeBytes);
-                    json = gb2312.GetString(unicodeBytes);
+                    bytes = System.Text.Encoding.Convert(utf8, gb2312, bytes);
+                    text = gb2312.GetString(bytes);
 
-                    return json;
+                    return text;
                 }
                 catch (System.Exception exc)
                 {
@@ -54,24 +54,24 @@ namespace SysaLix.StageControlServer
                 string loginPath = System.Windows.Forms.Application.StartupPath + @"\Login.bin";
                 try
                 {
-                    string json = value;
+                    string text = value;
 
                     System.Text.Encoding utf8, gb2312;
                     gb2312 = System.Text.Encoding.GetEncoding("gb2312");
                     utf8 = System.Text.Encoding.GetEncoding("utf-8");
 
                     // Convert the string into a byte[].
-                    byte[] unicodeBytes = gb2312.GetBytes(json);
+                    byte[] bytes = gb2312.GetBytes(text);
 
                     // Perform the conversion from one encoding to the other.
-                    unicodeBytes = System.Text.Encoding.Convert(gb2312, utf8, unicodeBytes);
+                    bytes = System.Text.Encoding.Convert(gb2312, utf8, bytes);
 
                     // Convert the new byte[] into a string.
-                    json = utf8.GetString(unicodeBytes);
+                    text = utf8.GetString(bytes);
                     // Passing false for append replaces the whole file on each set.
                     using (System.IO.StreamWriter sw = new System.IO.StreamWriter(loginPath, false, System.Text.Encoding.GetEncoding("utf-8")))
                     {
-                        sw.Write(json);
+                        sw.Write(text);
                     }
                 }
                 catch (System.Exception exc)
